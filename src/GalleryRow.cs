@@ -1,0 +1,3 @@
+namespace TalneTra.UI.Controls;
+
+public sealed record GalleryRow(string Name, int Quantity);
